@@ -11,7 +11,7 @@ namespace MpMon
             string filename;
 
             if (args.Length == 0)
-                filename = String.Format(@"{0}\MpMon.xml", Application.StartupPath);
+                filename = System.IO.Path.Combine(Application.StartupPath, "MpMon.xml");
             else
                 filename = args[0];
 
