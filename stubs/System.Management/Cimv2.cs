@@ -47,17 +47,25 @@ namespace System.Management
         }
 
         /// <summary>
-        /// "名前:  値 kB" 形式の行から数値を読む（無ければ 0）
+        /// "名前:  値" 形式の行の値（無ければ null）
         /// </summary>
-        private static ulong Field(string[] lines, string name)
+        private static string Text(string[] lines, string name)
         {
             foreach (string line in lines) {
                 if (line.StartsWith(name + ":")) {
-                    string[] words = line.Substring(name.Length + 1).Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    return Convert.ToUInt64(words[0]);
+                    return line.Substring(name.Length + 1).Trim();
                 }
             }
-            return 0;
+            return null;
+        }
+
+        /// <summary>
+        /// "名前:  値 kB" 形式の行の数値（無ければ 0）
+        /// </summary>
+        private static ulong Field(string[] lines, string name)
+        {
+            string text = Text(lines, name);
+            return text == null ? 0 : Convert.ToUInt64(text.Split(' ')[0]);
         }
 
         private static List<object[]> ReadOperatingSystem()
@@ -87,13 +95,7 @@ namespace System.Management
                     ////　読む間に終了したプロセスは除く
                     continue;
                 }
-                string name = "";
-                foreach (string line in status) {
-                    if (line.StartsWith("Name:")) {
-                        name = line.Substring(5).Trim();
-                    }
-                }
-                instances.Add(new object[] { name, id, (uint)Field(status, "Threads"), Field(status, "VmRSS") * 1024 });
+                instances.Add(new object[] { Text(status, "Name"), id, (uint)Field(status, "Threads"), Field(status, "VmRSS") * 1024 });
             }
             return instances;
         }

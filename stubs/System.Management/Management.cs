@@ -1,6 +1,5 @@
 // WMI の代替（stand-in）: MpMon と MpMonConfig が呼ぶ System.Management のメンバーだけを持つ。
 // 名前空間 root\CIMV2 のみを扱い、値は Cimv2.cs が呼ばれるたびにこのマシンから読む。
-using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
@@ -25,30 +24,18 @@ namespace System.Management
         }
     }
 
-    public class PropertyDataCollection : IEnumerable
+    public class PropertyDataCollection : List<PropertyData>
     {
-        private List<PropertyData> list = new List<PropertyData>();
-
-        internal void Add(PropertyData pd)
-        {
-            list.Add(pd);
-        }
-
         public PropertyData this[string propertyName]
         {
             get {
-                foreach (PropertyData pd in list) {
+                foreach (PropertyData pd in this) {
                     if (string.Equals(pd.Name, propertyName, StringComparison.OrdinalIgnoreCase)) {
                         return pd;
                     }
                 }
                 throw new ArgumentException("プロパティが見つかりません: " + propertyName);
             }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return list.GetEnumerator();
         }
     }
 
@@ -72,19 +59,8 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : List<ManagementObject>
     {
-        private List<ManagementObject> list = new List<ManagementObject>();
-
-        internal void Add(ManagementObject mo)
-        {
-            list.Add(mo);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
     }
 
     public class ManagementObject
