@@ -61,8 +61,7 @@ namespace Tests
                 Ui.Get<RadioButton>(form, "radioButtonReverseOnMouseOpacityTrue").Checked = true;
                 Assert.Equal(new string[] { "設定ファイルを出力しました。" }, Output(form, path, DialogResult.OK));
             }
-            using (MpMonForm gauge = new MpMonForm(path)) {
-                gauge.Show();
+            using (MpMonForm gauge = MpMonFormTests.Open(path)) {
                 Assert.Equal(63, Ui.Get<int?>(gauge, "parcentage"));
                 Assert.Equal("37", Ui.Get<string>(gauge, "numeratorString"));
                 Assert.Equal(new Point(40, 50), gauge.Location);

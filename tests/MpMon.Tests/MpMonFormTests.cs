@@ -21,7 +21,12 @@ namespace Tests
 
         internal static MpMonForm Show(string config)
         {
-            MpMonForm form = new MpMonForm(Ui.TempFile(config));
+            return Open(Ui.TempFile(config));
+        }
+
+        internal static MpMonForm Open(string path)
+        {
+            MpMonForm form = new MpMonForm(path);
             form.Show();
             return form;
         }

@@ -92,8 +92,7 @@ namespace Tests
                 values.SelectedIndex = 0;
                 Assert.Equal(new string[] { "設定ファイルを出力しました。" }, MpMonConfigFormTests.Output(form, path, DialogResult.OK));
                 Assert.Contains(@"<Numerator Type=""CIMV2"" Value=""Win32_Process\WorkingSetSize\0"" />", File.ReadAllText(path));
-                using (MpMonForm gauge = new MpMonForm(path)) {
-                    gauge.Show();
+                using (MpMonForm gauge = MpMonFormTests.Open(path)) {
                     Assert.Equal(ulong.Parse((string)values.Items[0]).ToString("N0"), Ui.Get<string>(gauge, "numeratorString"));
                 }
             }
