@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -176,6 +177,30 @@ namespace Tests
                 items[3].PerformClick();
                 Assert.False(Ui.Get<Timer>(form, "timer").Enabled);
                 Assert.True(Ui.Exited(form));
+            }
+        }
+
+        static void Chattr(string flag, string path)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("chattr", flag + " " + path) { UseShellExecute = false })) {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void M8_ReadOnlyConfigIsRead()
+        {
+            ////　root でも書き込めないファイル（変更不可属性）
+            string path = Ui.TempFile(Config("", Static(37), Static(100)));
+            Chattr("+i", path);
+            try {
+                MpMonForm form = new MpMonForm(path);
+                Assert.Empty(Ui.AnswerMessageBoxes(form.Show, DialogResult.OK));
+                Assert.Equal(37, Percentage(form));
+                form.Dispose();
+            } finally {
+                Chattr("-i", path);
             }
         }
 

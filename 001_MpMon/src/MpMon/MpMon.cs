@@ -642,7 +642,7 @@ namespace MpMon
             FileStream fs = null;
             try {
                 XmlSerializer serializer = new XmlSerializer(typeof(MpMonConfig));
-                fs = new FileStream (configFilename, FileMode.Open);
+                fs = new FileStream (configFilename, FileMode.Open, FileAccess.Read);
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 readerSettings.DtdProcessing = DtdProcessing.Parse;
                 readerSettings.XmlResolver = null;
