@@ -195,10 +195,10 @@ namespace Tests
             string path = Ui.TempFile(Config("", Static(37), Static(100)));
             Chattr("+i", path);
             try {
-                MpMonForm form = new MpMonForm(path);
-                Assert.Empty(Ui.AnswerMessageBoxes(form.Show, DialogResult.OK));
-                Assert.Equal(37, Percentage(form));
-                form.Dispose();
+                using (MpMonForm form = new MpMonForm(path)) {
+                    Assert.Empty(Ui.AnswerMessageBoxes(form.Show, DialogResult.OK));
+                    Assert.Equal(37, Percentage(form));
+                }
             } finally {
                 Chattr("-i", path);
             }
