@@ -56,31 +56,10 @@ namespace MpMonConfig
 		
 		internal List<string> ClassNameList { get { return classNameList; } }
 
-		private GetFinishedHandler getFinished;
-		
 		private bool cancel;
 		
 		internal delegate void GetFinishedHandler();
-		internal event GetFinishedHandler GetFinished {
-			add {
-				GetFinishedHandler handler = getFinished;
-				GetFinishedHandler prev;
-				do {
-					prev = handler;
-					GetFinishedHandler joined = (GetFinishedHandler)Delegate.Combine(prev, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref getFinished, joined, prev);
-				} while (handler != prev);
-			}
-			remove {
-				GetFinishedHandler handler = getFinished;
-				GetFinishedHandler prev;
-				do {
-					prev = handler;
-					GetFinishedHandler removed = (GetFinishedHandler)Delegate.Remove(prev, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref getFinished, removed, prev);
-				} while (handler != prev);
-			}
-		}
+		internal event GetFinishedHandler GetFinished;
 
 		internal void Calcel()
 		{
@@ -94,8 +73,8 @@ namespace MpMonConfig
 			ManagementClass mc = new ManagementClass();
 			GetSubclass(mc);
 			
-			if (getFinished != null) {
-				getFinished();
+			if (GetFinished != null) {
+				GetFinished();
 			}
 		}
 		
