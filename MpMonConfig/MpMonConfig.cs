@@ -61,7 +61,7 @@ namespace MpMonConfig
 		internal delegate void GetFinishedHandler();
 		internal event GetFinishedHandler GetFinished;
 
-		internal void Calcel()
+		internal void Cancel()
 		{
 			cancel = true;
 		}

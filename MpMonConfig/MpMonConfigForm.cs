@@ -137,7 +137,7 @@ namespace MpMonConfig {
         private void buttonClose_Click(object sender, EventArgs e) {
             if (threadActive) {
                 applicationExit = true;
-                thread.Calcel();
+                thread.Cancel();
             } else {
                 Application.Exit();
             }
