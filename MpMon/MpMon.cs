@@ -15,9 +15,9 @@ namespace MpMon
     public class MpMonForm : Form
     {
         private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-        private int? parcentage = null; 
-        private int? maxParcentage = null;
-        private int? minParcentage = null;
+        private int? percentage = null; 
+        private int? maxPercentage = null;
+        private int? minPercentage = null;
 
         private Font titleFont = new System.Drawing.Font("MS UI Gothic", 9);
         private Font digitFont = new Font("Tahoma", 8);
@@ -292,38 +292,38 @@ namespace MpMon
                 d = (double)(numerator) / (double)(denominator) * 100;
                 if (Double.IsNaN(d) || Double.IsInfinity(d)) {
                     ////　数値化不能
-                    parcentage = null;
+                    percentage = null;
                 } else {
                     if (mmc.appearance.Reverse) {
                         ////　反転=実数値を反転させる
                         if (d > 100) {
-                            parcentage = -1;
+                            percentage = -1;
                         } else if (d < 0) {
-                            parcentage = 101;
+                            percentage = 101;
                         } else {
-                            parcentage = 100 - Convert.ToInt32(d);
+                            percentage = 100 - Convert.ToInt32(d);
                         }
                     } else {
                         ////　通常=突き抜けの場合101,0未満の場合は-1
                         if (d > 100) {
-                            parcentage = 101;
+                            percentage = 101;
                         } else if (d < 0) {
-                            parcentage = -1;
+                            percentage = -1;
                         } else {
-                            parcentage = Convert.ToInt32(d);
+                            percentage = Convert.ToInt32(d);
                         }
                     }
                     ////　最小値・最大値の記録
-                    if (minParcentage == null || minParcentage > parcentage && minParcentage != null && parcentage != null) {
-                        minParcentage = parcentage;
+                    if (minPercentage == null || minPercentage > percentage && minPercentage != null && percentage != null) {
+                        minPercentage = percentage;
                     }
-                    if (maxParcentage == null || maxParcentage < parcentage && maxParcentage != null && parcentage != null) {
-                        maxParcentage = parcentage;
+                    if (maxPercentage == null || maxPercentage < percentage && maxPercentage != null && percentage != null) {
+                        maxPercentage = percentage;
                     }
                 }
             } else {
                 //　どちらかの値が取得できていない
-                parcentage = null;
+                percentage = null;
             }
             
             ////　表示を更新
@@ -464,12 +464,12 @@ namespace MpMon
             }
 
             ////　描画スケールを決定
-            if (parcentage < 0 || parcentage == null) {
+            if (percentage < 0 || percentage == null) {
                 scaleNum = 0;       //　-1 or 'NA'
-            } else if (parcentage > 100) {
+            } else if (percentage > 100) {
                 scaleNum = 10;      //　101
             } else {
-                scaleNum = (int)parcentage / 10;    //　0 〜 100 %
+                scaleNum = (int)percentage / 10;    //　0 〜 100 %
             }
             for (int i = 0; i < scaleNum; i++) {
                 ////　段階に応じて色分けする
@@ -491,9 +491,9 @@ namespace MpMon
             }
             
             ////　端数のスケールを描画する
-            if (parcentage != null) {
-                if (parcentage >= 0 && parcentage <= 100) {
-                    if (parcentage % 10 != 0) {
+            if (percentage != null) {
+                if (percentage >= 0 && percentage <= 100) {
+                    if (percentage % 10 != 0) {
                         Color linerFrom;
                         Color linerTo;
                         if (scaleNum >= 0 && scaleNum <= 4) {
@@ -506,11 +506,11 @@ namespace MpMon
                             linerFrom = Color.FromArgb(255, 200, 200);
                             linerTo = Color.FromArgb(80, 0, 0);
                         }
-                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(parcentage % 10) * 2, scaleHeight), linerFrom, linerTo, LinearGradientMode.Vertical)) {
-                            e.Graphics.FillRectangle(brush, new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(parcentage % 10) * 2, scaleHeight));
+                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(percentage % 10) * 2, scaleHeight), linerFrom, linerTo, LinearGradientMode.Vertical)) {
+                            e.Graphics.FillRectangle(brush, new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(percentage % 10) * 2, scaleHeight));
                         }
-                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin + ((int)(parcentage % 10) * 2), verticalMargin + vGap, (10 - (int)(parcentage % 10)) * 2, scaleHeight), Color.FromArgb(1, 1, 1), Color.FromArgb(80, 80, 80), LinearGradientMode.Vertical)) {
-                            e.Graphics.FillRectangle(brush, new Rectangle(scaleNum * 21 + leftMargin + ((int)(parcentage % 10) * 2), verticalMargin + vGap, (10 - (int)(parcentage % 10)) * 2, scaleHeight));
+                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin + ((int)(percentage % 10) * 2), verticalMargin + vGap, (10 - (int)(percentage % 10)) * 2, scaleHeight), Color.FromArgb(1, 1, 1), Color.FromArgb(80, 80, 80), LinearGradientMode.Vertical)) {
+                            e.Graphics.FillRectangle(brush, new Rectangle(scaleNum * 21 + leftMargin + ((int)(percentage % 10) * 2), verticalMargin + vGap, (10 - (int)(percentage % 10)) * 2, scaleHeight));
                         }
                         scaleNum++;
                     }
@@ -525,16 +525,16 @@ namespace MpMon
             }
 
             ////　最小値のマーク描画
-            if (minParcentage != null) {
+            if (minPercentage != null) {
                 Point[] minPt = new Point[4];
-                if (minParcentage > 100) {
+                if (minPercentage > 100) {
                     minPt[0].X = 219;
                     minPt[0].Y = 1 + vGap;
                     minPt[1].X = 219 + 2;
                     minPt[1].Y = 3 + vGap;
                     minPt[2].X = 219;
                     minPt[2].Y = 3 + vGap;
-                } else if (minParcentage < 0) {
+                } else if (minPercentage < 0) {
                     minPt[0].X = 9;
                     minPt[0].Y = 1 + vGap;
                     minPt[1].X = 7;
@@ -542,7 +542,7 @@ namespace MpMon
                     minPt[2].X = 9;
                     minPt[2].Y = 3 + vGap;
                 } else {
-                    int j = (int)(minParcentage / 10 * 21 + minParcentage % 10 * 2 + leftMargin - 1);
+                    int j = (int)(minPercentage / 10 * 21 + minPercentage % 10 * 2 + leftMargin - 1);
                     minPt[0].X = j;
                     minPt[0].Y = 3 + vGap;
                     minPt[1].X = j - 2;
@@ -557,16 +557,16 @@ namespace MpMon
             }
             
             ////　最大値のマーク描画
-            if (maxParcentage != null) {
+            if (maxPercentage != null) {
                 Point[] maxPt = new Point[4];
-                if (maxParcentage > 100) {
+                if (maxPercentage > 100) {
                     maxPt[0].X = 219;
                     maxPt[0].Y = verticalMargin + scaleHeight + 1 + vGap;
                     maxPt[1].X = 219 + 2;
                     maxPt[1].Y = verticalMargin + scaleHeight + 1 + vGap;
                     maxPt[2].X = 219;
                     maxPt[2].Y = verticalMargin + scaleHeight + 3 + vGap;
-                } else if (maxParcentage < 0) {
+                } else if (maxPercentage < 0) {
                     maxPt[0].X = 9;
                     maxPt[0].Y = verticalMargin + scaleHeight + 1 + vGap;
                     maxPt[1].X = 7;
@@ -574,7 +574,7 @@ namespace MpMon
                     maxPt[2].X = 9;
                     maxPt[2].Y = verticalMargin + scaleHeight + 3 + vGap;
                 } else {
-                    int j = (int)(maxParcentage / 10 * 21 + maxParcentage % 10 * 2 + leftMargin - 1);
+                    int j = (int)(maxPercentage / 10 * 21 + maxPercentage % 10 * 2 + leftMargin - 1);
                     maxPt[0].X = j;
                     maxPt[0].Y = verticalMargin + scaleHeight + 1 + vGap;
                     maxPt[1].X = j - 2;
@@ -609,17 +609,17 @@ namespace MpMon
             
             ////　パーセンテージ文字列の描画
             String text;
-            if (parcentage == null) {
+            if (percentage == null) {
                 text = "NA";
                 sf_l.Alignment = StringAlignment.Center;
-            } else if (parcentage < 0) {
+            } else if (percentage < 0) {
                 text = "UF";
                 sf_l.Alignment = StringAlignment.Center;
-            } else if (parcentage > 100) {
+            } else if (percentage > 100) {
                 text = "OF";
                 sf_l.Alignment = StringAlignment.Center;
             } else {
-                text = ((double)parcentage.Value).ToString("##0.") + "%";
+                text = ((double)percentage.Value).ToString("##0.") + "%";
                 sf_l.Alignment = StringAlignment.Far;
             }
             e.Graphics.DrawString(text, digitFont, Brushes.White, new RectangleF(229f, 5f - 2 + vGap, 34f, 12f), sf_l);

@@ -62,7 +62,7 @@ namespace Tests
                 Assert.Equal(new string[] { "設定ファイルを出力しました。" }, Output(form, path, DialogResult.OK));
             }
             using (MpMonForm gauge = MpMonFormTests.Open(path)) {
-                Assert.Equal(63, Ui.Get<int?>(gauge, "parcentage"));
+                Assert.Equal(63, Ui.Get<int?>(gauge, "percentage"));
                 Assert.Equal("37", Ui.Get<string>(gauge, "numeratorString"));
                 Assert.Equal(new Point(40, 50), gauge.Location);
                 Assert.Equal(new Size(268, 64), gauge.Size);

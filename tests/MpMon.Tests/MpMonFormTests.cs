@@ -34,7 +34,7 @@ namespace Tests
 
         static int? Percentage(MpMonForm form)
         {
-            return Ui.Get<int?>(form, "parcentage");
+            return Ui.Get<int?>(form, "percentage");
         }
 
         static void SetNumerator(MpMonForm form, long value)
@@ -90,8 +90,8 @@ namespace Tests
                 SetNumerator(form, 50);
                 Ui.Call(form, "CheckTargetValue");
                 Assert.Equal(50, Percentage(form));
-                Assert.Equal(37, Ui.Get<int?>(form, "minParcentage"));
-                Assert.Equal(80, Ui.Get<int?>(form, "maxParcentage"));
+                Assert.Equal(37, Ui.Get<int?>(form, "minPercentage"));
+                Assert.Equal(80, Ui.Get<int?>(form, "maxPercentage"));
             }
         }
 

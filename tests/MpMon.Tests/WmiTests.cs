@@ -24,7 +24,7 @@ namespace Tests
         {
             string config = MpMonFormTests.Config("", Wmi(@"Win32_OperatingSystem\FreePhysicalMemory\0"), Wmi(@"Win32_OperatingSystem\TotalVisibleMemorySize\0"));
             using (MpMonForm form = MpMonFormTests.Show(config)) {
-                Assert.InRange(Ui.Get<int?>(form, "parcentage").Value, 0, 100);
+                Assert.InRange(Ui.Get<int?>(form, "percentage").Value, 0, 100);
                 Assert.Matches(@"^\d{1,3}(,\d{3})+$", Ui.Get<string>(form, "numeratorString"));
                 string total = File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:")).Split(' ').Where(w => w != "").ElementAt(1);
                 Assert.Equal(ulong.Parse(total).ToString("N0"), Ui.Get<string>(form, "denominatorString"));
@@ -37,7 +37,7 @@ namespace Tests
         public void M2_UnreachableValueIsNotAvailable(string numerator)
         {
             using (MpMonForm form = MpMonFormTests.Show(MpMonFormTests.Config("", numerator, MpMonFormTests.Static(100)))) {
-                Assert.Null(Ui.Get<int?>(form, "parcentage"));
+                Assert.Null(Ui.Get<int?>(form, "percentage"));
                 Assert.Equal("NA", Ui.Get<string>(form, "numeratorString"));
             }
         }
