@@ -239,7 +239,7 @@ namespace MpMon
         /// </summary>
         private void SetRegion()
         {
-            int WIDOW_HEIGHT = 0;
+            int WINDOW_HEIGHT = 0;
             
             GraphicsPath path = new GraphicsPath();         //　フォーム全体の領域
             path.FillMode = FillMode.Winding;               //　交差部分の結合に必要
@@ -250,17 +250,17 @@ namespace MpMon
                 path.AddArc  ( 7, -1, 24, 24,  90, 180);
                 path.AddArc  (WIDTH + 7, -1, 24, 24, -90, 180);
                 path.AddRectangle(new Rectangle (19, 0, WIDTH, 12));
-                WIDOW_HEIGHT += 16;
+                WINDOW_HEIGHT += 16;
             }
 
-            path.AddArc  (-1, -1 + WIDOW_HEIGHT, 20, 21, 90, 180);            //　左上の角丸
-            path.AddRectangle(new Rectangle( 9,      0 + WIDOW_HEIGHT, 250, 20));  //　左上から右上まで
-            path.AddArc  (248, -1 + WIDOW_HEIGHT, 20, 21, -90, 180);          //　右上左下まで
+            path.AddArc  (-1, -1 + WINDOW_HEIGHT, 20, 21, 90, 180);            //　左上の角丸
+            path.AddRectangle(new Rectangle( 9,      0 + WINDOW_HEIGHT, 250, 20));  //　左上から右上まで
+            path.AddArc  (248, -1 + WINDOW_HEIGHT, 20, 21, -90, 180);          //　右上左下まで
             if (mmc.appearance.ShowValue) {
-                path.AddRectangle(new Rectangle( 11, 20 + WIDOW_HEIGHT, 209, 12));               //　グラフの下（細い1）
-                path.AddRectangle(new Rectangle( 23, 32 + WIDOW_HEIGHT, 185, 16));               //　グラフの下（太い）
-                path.AddArc (10, 24 + WIDOW_HEIGHT, 24, 24, 90, 180);                            //　左下の角丸
-                path.AddArc  (196, 24 + WIDOW_HEIGHT, 24, 24, -90, 180);                         //　右下の角丸
+                path.AddRectangle(new Rectangle( 11, 20 + WINDOW_HEIGHT, 209, 12));               //　グラフの下（細い1）
+                path.AddRectangle(new Rectangle( 23, 32 + WINDOW_HEIGHT, 185, 16));               //　グラフの下（太い）
+                path.AddArc (10, 24 + WINDOW_HEIGHT, 24, 24, 90, 180);                            //　左下の角丸
+                path.AddArc  (196, 24 + WINDOW_HEIGHT, 24, 24, -90, 180);                         //　右下の角丸
             }
             this.Region = new Region(path);
         }
@@ -473,19 +473,19 @@ namespace MpMon
             }
             for (int i = 0; i < scaleNum; i++) {
                 ////　段階に応じて色分けする
-                Color linerFrom;
-                Color linerTo;
+                Color linearFrom;
+                Color linearTo;
                 if (i >= 0 && i <= 4) {
-                    linerFrom = Color.FromArgb(200, 255, 200);
-                    linerTo = Color.FromArgb(0, 80, 0);
+                    linearFrom = Color.FromArgb(200, 255, 200);
+                    linearTo = Color.FromArgb(0, 80, 0);
                 } else if (i >= 5 && i <= 7) {
-                    linerFrom = Color.FromArgb(255, 255, 200);
-                    linerTo = Color.FromArgb(80, 80, 0);
+                    linearFrom = Color.FromArgb(255, 255, 200);
+                    linearTo = Color.FromArgb(80, 80, 0);
                 } else {
-                    linerFrom = Color.FromArgb(255, 200, 200);
-                    linerTo = Color.FromArgb(80, 0, 0);
+                    linearFrom = Color.FromArgb(255, 200, 200);
+                    linearTo = Color.FromArgb(80, 0, 0);
                 }
-                using (var brush = new LinearGradientBrush(new Rectangle(i * 21 + leftMargin, verticalMargin + vGap, 20, scaleHeight), linerFrom, linerTo, LinearGradientMode.Vertical)) {
+                using (var brush = new LinearGradientBrush(new Rectangle(i * 21 + leftMargin, verticalMargin + vGap, 20, scaleHeight), linearFrom, linearTo, LinearGradientMode.Vertical)) {
                     e.Graphics.FillRectangle(brush, new Rectangle (i * 21 + leftMargin, verticalMargin + vGap, 20, scaleHeight));
                 }
             }
@@ -494,19 +494,19 @@ namespace MpMon
             if (percentage != null) {
                 if (percentage >= 0 && percentage <= 100) {
                     if (percentage % 10 != 0) {
-                        Color linerFrom;
-                        Color linerTo;
+                        Color linearFrom;
+                        Color linearTo;
                         if (scaleNum >= 0 && scaleNum <= 4) {
-                            linerFrom = Color.FromArgb(200, 255, 200);
-                            linerTo = Color.FromArgb(0, 80, 0);
+                            linearFrom = Color.FromArgb(200, 255, 200);
+                            linearTo = Color.FromArgb(0, 80, 0);
                         } else if (scaleNum >= 5 && scaleNum <= 7) {
-                            linerFrom = Color.FromArgb(255, 255, 200);
-                            linerTo = Color.FromArgb(80, 80, 0);
+                            linearFrom = Color.FromArgb(255, 255, 200);
+                            linearTo = Color.FromArgb(80, 80, 0);
                         } else {
-                            linerFrom = Color.FromArgb(255, 200, 200);
-                            linerTo = Color.FromArgb(80, 0, 0);
+                            linearFrom = Color.FromArgb(255, 200, 200);
+                            linearTo = Color.FromArgb(80, 0, 0);
                         }
-                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(percentage % 10) * 2, scaleHeight), linerFrom, linerTo, LinearGradientMode.Vertical)) {
+                        using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(percentage % 10) * 2, scaleHeight), linearFrom, linearTo, LinearGradientMode.Vertical)) {
                             e.Graphics.FillRectangle(brush, new Rectangle(scaleNum * 21 + leftMargin, verticalMargin + vGap, (int)(percentage % 10) * 2, scaleHeight));
                         }
                         using (var brush = new LinearGradientBrush(new Rectangle(scaleNum * 21 + leftMargin + ((int)(percentage % 10) * 2), verticalMargin + vGap, (10 - (int)(percentage % 10)) * 2, scaleHeight), Color.FromArgb(1, 1, 1), Color.FromArgb(80, 80, 80), LinearGradientMode.Vertical)) {
