@@ -204,7 +204,7 @@ namespace MpMon
             ////　MpMon＋バージョン
             label = new ToolStripStatusLabel();
             label.Text     = "  MpMon Version " + Application.ProductVersion;
-            label.Image    = (Image)new Bitmap(this.GetType().Assembly.GetManifestResourceStream("MpMon.MpMon16.BMP"));
+            label.Image    = new Bitmap(this.GetType().Assembly.GetManifestResourceStream("MpMon.MpMon16.BMP"));
             label.ForeColor = Color.SteelBlue;
             this.contextMenuStrip.Items.Add(label);
                     
@@ -714,14 +714,14 @@ namespace MpMon
         private void MpMonForm_MouseEnter(object sender, System.EventArgs e)
         {
             if (mmc.appearance.OnMouseOpacity > 0 && mmc.appearance.OnMouseOpacity < 1) {
-                this.Opacity = (mmc.appearance.ReverseOnMouseOpacity) ? 1 : (double)mmc.appearance.OnMouseOpacity;
+                this.Opacity = (mmc.appearance.ReverseOnMouseOpacity) ? 1 : mmc.appearance.OnMouseOpacity;
             }
         }
         
         private void MpMonForm_MouseLeave(object sender, System.EventArgs e)
         {
             if (mmc.appearance.OnMouseOpacity > 0 && mmc.appearance.OnMouseOpacity < 1) {
-                this.Opacity = (mmc.appearance.ReverseOnMouseOpacity) ? (double)mmc.appearance.OnMouseOpacity : 1;
+                this.Opacity = (mmc.appearance.ReverseOnMouseOpacity) ? mmc.appearance.OnMouseOpacity : 1;
             }
         }
         

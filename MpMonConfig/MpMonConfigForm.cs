@@ -189,8 +189,8 @@ namespace MpMonConfig {
             if (radioButtonNumeratorWmi.Checked) {
                 cfg.numerator.Type = "CIMV2";
                 cfg.numerator.Value = string.Format("{0}\\{1}\\{2}",
-                                                (string)listBoxNumeratorClasses.SelectedItem,
-                                                (string)listBoxNumeratorProperties.SelectedItem,
+                                                listBoxNumeratorClasses.SelectedItem,
+                                                listBoxNumeratorProperties.SelectedItem,
                                                 listBoxNumeratorValues.Items.Count == 1 ? 0 : listBoxNumeratorValues.SelectedIndex);
             } else {
                 cfg.numerator.Type = "StaticValue";
@@ -200,8 +200,8 @@ namespace MpMonConfig {
             if (radioButtonDenominatorWmi.Checked) {
                 cfg.denominator.Type = "CIMV2";
                 cfg.denominator.Value = string.Format("{0}\\{1}\\{2}",
-                                                (string)listBoxDenominatorClasses.SelectedItem,
-                                                (string)listBoxDenominatorProperties.SelectedItem,
+                                                listBoxDenominatorClasses.SelectedItem,
+                                                listBoxDenominatorProperties.SelectedItem,
                                                 listBoxDenominatorValues.Items.Count == 1 ? 0 : listBoxDenominatorValues.SelectedIndex);
             } else {
                 cfg.denominator.Type = "StaticValue";
