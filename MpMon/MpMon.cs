@@ -600,11 +600,11 @@ namespace MpMon
             
             ////　反転文字列の描画
             if (mmc != null && mmc.appearance != null && mmc.appearance.Reverse) {
-                using (var brush = new LinearGradientBrush(new Rectangle(221, 5 + vGap, 8, scaleHeight), Color.FromArgb(200, 255, 255), Color.FromArgb(0, 120, 120), LinearGradientMode.Vertical)) {
-                    e.Graphics.FillRectangle(brush, new Rectangle(221, 5 + vGap, 8, scaleHeight));
+                using (var brush = new LinearGradientBrush(new Rectangle(221, verticalMargin + vGap, 8, scaleHeight), Color.FromArgb(200, 255, 255), Color.FromArgb(0, 120, 120), LinearGradientMode.Vertical)) {
+                    e.Graphics.FillRectangle(brush, new Rectangle(221, verticalMargin + vGap, 8, scaleHeight));
                 }
                 sf_l.Alignment = StringAlignment.Center;
-                e.Graphics.DrawString("R", reverseFont, Brushes.Black, new RectangleF(221f, 5f - 1 + vGap, 8f, 12f), sf_l);
+                e.Graphics.DrawString("R", reverseFont, Brushes.Black, new RectangleF(221f, verticalMargin - 1 + vGap, 8f, 12f), sf_l);
             }
             
             ////　パーセンテージ文字列の描画
@@ -622,7 +622,7 @@ namespace MpMon
                 text = ((double)percentage.Value).ToString("##0.") + "%";
                 sf_l.Alignment = StringAlignment.Far;
             }
-            e.Graphics.DrawString(text, digitFont, Brushes.White, new RectangleF(229f, 5f - 2 + vGap, 34f, 12f), sf_l);
+            e.Graphics.DrawString(text, digitFont, Brushes.White, new RectangleF(229f, verticalMargin - 2 + vGap, 34f, 12f), sf_l);
             
             ////　値文字列の描画
             if (mmc != null && mmc.appearance != null && mmc.appearance.ShowValue) {
